@@ -28,7 +28,14 @@ public class SpriteManager : MonoBehaviour {
     /// </summary>
     public void InitSpriteInfoList()
     {
-        LoadSpriteInResources();
+        if (isRereshSprite)
+        {
+            LoadSpriteInAssetBundle();
+        }
+        else
+        {
+            LoadSpriteInResources();
+        }
     }
 
 	void LoadSpriteInAssetBundle()

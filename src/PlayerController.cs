@@ -1,0 +1,4 @@
+public class PlayerController : SingletonMonoBehaviour<PlayerController>
+{
+    public PlayerInputController playerInputController;
+}
