@@ -125,10 +125,17 @@ namespace UnityEngine
             return coroutine;
         }
 
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName, true));
+        /// <summary>A name that no method has only logs an error, as in Unity.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            if (Call(methodName) is IEnumerator routine)
+                return StartCoroutine(routine);
+            Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+            return null;
+        }
 
         /// <summary>Calls a message method by name as Unity does, private ones and those of base classes too.</summary>
-        internal object Call(string methodName, bool required = false)
+        internal object Call(string methodName)
         {
             for (Type type = GetType(); type != null; type = type.BaseType)
             {
@@ -136,8 +143,6 @@ namespace UnityEngine
                 if (method != null)
                     return method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
             }
-            if (required)
-                throw new MissingMethodException(GetType().Name, methodName);
             return null;
         }
     }

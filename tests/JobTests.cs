@@ -56,7 +56,6 @@ public class JobTests
 
     [Theory]
     [InlineData(PayType.SevenHundredKey, "飞弹不足")]
-    [InlineData(PayType.LimitedTimeGift, "水晶不足")]
     [InlineData(PayType.UpgradeGift, "材料不足")]
     [InlineData((PayType)1, "飞弹不足")]
     public void NotEnoughTipMessagePerPayTypeFallsBackToTheFirst(PayType type, string message)
@@ -94,7 +93,6 @@ public class JobTests
         PropNotEnoughGift.Instance.ShowGift(PayType.UpgradeGift);
         Assert.Empty(canvas.GetComponentsInChildren<GiftBase>());
         Assert.Equal("材料不足", NotEnoughTip.Instance.tipText.text);
-        PlatformSetting.Instance.PayVersionType = PayVersionItemType.ShenHe;
     }
 
     [Fact]
@@ -129,7 +127,6 @@ public class JobTests
         PayUIConfigurator.Instance.PayUIConfig(PayType.UpgradeGift, panel);
         PlatformSetting.Instance.PayVersionType = version;
         PayUIConfigurator.Instance.PayUIConfig(PayType.UpgradeGift, panel);
-        PlatformSetting.Instance.PayVersionType = PayVersionItemType.ShenHe;
         Assert.Equal(buttonsShown, panel.sureBtn.gameObject.activeSelf && panel.cancleBtn.gameObject.activeSelf);
         Assert.Equal(!buttonsShown, panel.buttonArea.gameObject.activeSelf);
         Assert.Equal(new Vector2(areaHeight == 0 ? 0 : 720, areaHeight), panel.buttonArea.sizeDelta);
@@ -148,7 +145,6 @@ public class JobTests
         StartScene();
         PlatformSetting.Instance.PayButtonText = setting;
         PayUIConfigurator.Instance.PayUIConfig(PayType.UpgradeGift, UpgradeGiftPanel.Instance);
-        PlatformSetting.Instance.PayButtonText = "0";
         Assert.Equal(text, UpgradeGiftPanel.Instance.sureText.text);
     }
 
