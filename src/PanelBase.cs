@@ -29,6 +29,11 @@ public class PanelBase : MonoBehaviour {
         gameObject.GetComponentsInChildren<LocalizationText>(true, localizationTextList);
     }
 
+    void OnDestroy()
+    {
+        SingletonBase<PlayerData>.Instance.LanguageChangeEvent -= LanguageChange;
+    }
+
     void LanguageChange(LanguageType type)
     {
         // Skips a language already applied; m_PanelLanguageType starts at the enum default, so

@@ -35,7 +35,7 @@ public class MyBottun : Button
 
     /// <summary>
     /// Guards against a second ScaleTween; handlers only retarget the running one by rewriting its
-    /// start and target fields.
+    /// start and target fields and restarting its elapsed time.
     /// </summary>
     private bool internalTweenInProgress;
 
@@ -55,8 +55,9 @@ public class MyBottun : Button
     /// Resets tween state because a coroutine stopped by deactivation never clears
     /// internalTweenInProgress itself.
     /// </summary>
-    private void OnEnable()
+    protected override void OnEnable()
     {
+        base.OnEnable();
         internalTweenInProgress = false;
         tweenTimeElapsed = 0.0f;
         onUpScale = transform.localScale;
@@ -65,8 +66,9 @@ public class MyBottun : Button
     /// <summary>
     /// Puts back the rest scale so a button disabled mid-press does not come back shrunk.
     /// </summary>
-    void OnDisable()
+    protected override void OnDisable()
     {
+        base.OnDisable();
         transform.localScale = onUpScale;
     }
 
@@ -87,6 +89,7 @@ public class MyBottun : Button
             transform.localScale = onUpScale;
             tweenTargetScale = onUpScale * onDownScale;
             tweenStartingScale = transform.localScale;
+            tweenTimeElapsed = 0.0f;
             if (!internalTweenInProgress)
             {
                 StartCoroutine(ScaleTween());
@@ -106,6 +109,7 @@ public class MyBottun : Button
         {
             tweenTargetScale = onUpScale;
             tweenStartingScale = transform.localScale;
+            tweenTimeElapsed = 0.0f;
             if (!internalTweenInProgress)
             {
                 StartCoroutine(ScaleTween());
@@ -131,6 +135,7 @@ public class MyBottun : Button
         {
             tweenTargetScale = onUpScale;
             tweenStartingScale = transform.localScale;
+            tweenTimeElapsed = 0.0f;
             if (!internalTweenInProgress)
             {
                 StartCoroutine(ScaleTween());
@@ -153,6 +158,7 @@ public class MyBottun : Button
             transform.localScale = onUpScale;
             tweenTargetScale = onUpScale * onDownScale;
             tweenStartingScale = transform.localScale;
+            tweenTimeElapsed = 0.0f;
             if (!internalTweenInProgress)
             {
                 StartCoroutine(ScaleTween());
@@ -181,8 +187,8 @@ public class MyBottun : Button
         internalTweenInProgress = false;
 
         // When holding is not allowed, a finished shrink immediately chains a tween back to rest,
-        // giving a one-shot pulse.
-        if (!canButtonBeHeldDown)
+        // giving a one-shot pulse; a finished return to rest ends there.
+        if (!canButtonBeHeldDown && tweenTargetScale != onUpScale)
         {
             // Cannot be true here, since the while loop already needed a positive duration to get
             // this far.

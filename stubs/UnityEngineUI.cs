@@ -24,6 +24,15 @@ namespace UnityEngine.UI
 
     public class Button : MonoBehaviour
     {
+        /// <summary>Selectable's registration and state transition: nothing is navigated or drawn here.</summary>
+        protected virtual void OnEnable()
+        {
+        }
+
+        protected virtual void OnDisable()
+        {
+        }
+
         public virtual void OnPointerDown(PointerEventData eventData)
         {
         }

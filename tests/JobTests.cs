@@ -236,6 +236,9 @@ public class JobTests
         button.OnPointerDown(new PointerEventData());
         Program.RunSeconds(0.3f);
         Assert.Equal(Vector3.one, button.transform.localScale);
+        button.transform.localScale = Vector3.one * 2;
+        Program.RunSeconds(0.1f);
+        Assert.Equal(Vector3.one * 2, button.transform.localScale);
         button.tweenDuration = 0;
         button.OnPointerDown(new PointerEventData());
         Assert.Equal(Vector3.one * 0.9f, button.transform.localScale);
