@@ -25,13 +25,13 @@ public class PanelBase : MonoBehaviour {
     /// </summary>
     public virtual void InitPanel()
     {
-        SingletonBase<PlayerData>.Instance.LanguageChangeEvent += LanguageChange;
+        PlayerData.Instance.LanguageChangeEvent += LanguageChange;
         gameObject.GetComponentsInChildren<LocalizationText>(true, localizationTextList);
     }
 
     void OnDestroy()
     {
-        SingletonBase<PlayerData>.Instance.LanguageChangeEvent -= LanguageChange;
+        PlayerData.Instance.LanguageChangeEvent -= LanguageChange;
     }
 
     void LanguageChange(LanguageType type)

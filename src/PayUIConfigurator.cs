@@ -11,15 +11,15 @@ public class PayUIConfigurator : SingletonBase<PayUIConfigurator>
     public void PayUIConfig(PayType type, GiftBase panel)
     {
         // Cost is substituted for the "￥" placeholder in hint and button texts.
-        float cost = SingletonBase<PayData>.Instance.GetCost(type);
-        panel.titleText.text = SingletonBase<PayJsonData>.Instance.GetTitle(type.ToString());
-        panel.hint1Text.text = SingletonBase<PayJsonData>.Instance.GetHint1(type.ToString());
+        float cost = PayData.Instance.GetCost(type);
+        panel.titleText.text = PayJsonData.Instance.GetTitle(type.ToString());
+        panel.hint1Text.text = PayJsonData.Instance.GetHint1(type.ToString());
         panel.hint1Text.text = panel.hint1Text.text.Replace("￥", cost.ToString());
-        panel.hint2Text.text = SingletonBase<PayJsonData>.Instance.GetHint2(type.ToString());
-        panel.hint1Text.color = SingletonBase<PayJsonData>.Instance.GetHint1Color(type.ToString());
-        panel.hint1Outline.effectColor = SingletonBase<PayJsonData>.Instance.GetHint1OutlineColor(type.ToString());
+        panel.hint2Text.text = PayJsonData.Instance.GetHint2(type.ToString());
+        panel.hint1Text.color = PayJsonData.Instance.GetHint1Color(type.ToString());
+        panel.hint1Outline.effectColor = PayJsonData.Instance.GetHint1OutlineColor(type.ToString());
         // Content is "type*count" entries joined by "|"; each entry fills one item slot by index.
-        string content = SingletonBase<PayJsonData>.Instance.GetContent(type.ToString());
+        string content = PayJsonData.Instance.GetContent(type.ToString());
         string[] contentArray = ConvertTool.StringToAnyTypeArray<string>(content, '|');
         panel.propCountArray = new int[contentArray.Length];
         panel.propTypeArray = new int[contentArray.Length];
@@ -32,7 +32,7 @@ public class PayUIConfigurator : SingletonBase<PayUIConfigurator>
             panel.propCountArray[i] = int.Parse(detailArray[1]);
             // Shows the count text as written in the data rather than the parsed number.
             panel.propCountText[i].text = "X" + detailArray[1];
-            panel.propImage[i].sprite = SpriteManager.Instance.GetSpriteByName(SingletonBase<PropTypeData>.Instance.GetPropIconName(panel.propTypeArray[i]));
+            panel.propImage[i].sprite = SpriteManager.Instance.GetSpriteByName(PropTypeData.Instance.GetPropIconName(panel.propTypeArray[i]));
         }
         // Exactly one layout is applied; any other store version leaves buttons and close objects
         // as they were.
@@ -94,7 +94,7 @@ public class PayUIConfigurator : SingletonBase<PayUIConfigurator>
         {
             case "0":
                 {
-                    return SingletonBase<PayJsonData>.Instance.GetButtonText(type);
+                    return PayJsonData.Instance.GetButtonText(type);
                 }
             case "1":
                 {
@@ -110,7 +110,7 @@ public class PayUIConfigurator : SingletonBase<PayUIConfigurator>
                 }
             default:
                 {
-                    return SingletonBase<PayJsonData>.Instance.GetButtonText(type);
+                    return PayJsonData.Instance.GetButtonText(type);
                 }
         }
 

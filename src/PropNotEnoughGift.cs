@@ -13,7 +13,7 @@ public class PropNotEnoughGift : SingletonBase<PropNotEnoughGift> {
     /// </summary>
     public  void ShowGift(PayType type,Action e=null)
     {
-        if(SingletonBase<PlayerData>.Instance.GetIsAdPayVersion())
+        if(PlayerData.Instance.GetIsAdPayVersion())
         {
             NotEnoughTip.Instance.Show(type);
         }else
@@ -37,14 +37,14 @@ public class PropNotEnoughGift : SingletonBase<PropNotEnoughGift> {
                     UIManager.Instance.ShowPanel(PanelType.ShopSecondSurePanel);
                     // Only the crystal and limited gift cases send a shortage event, tagged with
                     // the score multiple as "Level".
-                    CollectInfoEvent.SendEvent(CollectInfoEvent.EventType.Power_Less, new string[] {"Level",SingletonBase<PlayerData>.Instance.GetScoreMultiple().ToString() });
+                    CollectInfoEvent.SendEvent(CollectInfoEvent.EventType.Power_Less, new string[] {"Level",PlayerData.Instance.GetScoreMultiple().ToString() });
                 }
                 break;
             case PayType.LimitedTimeGift:
                 {
                     LimitTimeGiftPanel.Instance.PayCallbackSuccess = e;
                     UIManager.Instance.ShowPanel(PanelType.LimitTimeGiftPanel);
-                    CollectInfoEvent.SendEvent(CollectInfoEvent.EventType.Coin_Less, new string[] {"Level",SingletonBase<PlayerData>.Instance.GetScoreMultiple().ToString() });
+                    CollectInfoEvent.SendEvent(CollectInfoEvent.EventType.Coin_Less, new string[] {"Level",PlayerData.Instance.GetScoreMultiple().ToString() });
                 }
                 break;
             case PayType.UpgradeGift:

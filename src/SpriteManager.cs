@@ -44,7 +44,7 @@ public class SpriteManager : MonoBehaviour {
 		for(int i = 0;i< imageAssetBundles.Length;i++)
 		{
 				string bundleName = imageAssetBundles [i];
-				var ab = SingletonBase<LoadAssetsManager>.Instance.GetAssetBundleByName (bundleName);
+				var ab = LoadAssetsManager.Instance.GetAssetBundleByName (bundleName);
 				// Every asset in each listed bundle is loaded as a Sprite, so the bundles should
 				// hold only sprites.
 				string[] names = ab.GetAllAssetNames ();
