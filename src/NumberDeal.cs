@@ -9,7 +9,7 @@ public class NumberDeal : SingletonBase<NumberDeal> {
         if (number >= 10000)
         {
             // N1 rounds and uses the current culture's group and decimal separators.
-            return string.Format("{0:N1}", number * 1.0f / 10000.0f) + "万";
+            return string.Format("{0:N1}", number / 10000.0f) + "万";
         }
         else
         {

@@ -45,7 +45,7 @@ public class PayUIConfigurator : SingletonBase<PayUIConfigurator>
             panel.cancleBtn.localPosition = new Vector3(-135,panel.cancleBtn.localPosition.y,0);
             panel.sureBtn.localPosition = new Vector3(135,panel.sureBtn.localPosition.y,0);
 
-            panel.sureText.text = GetButtonText(type.ToString()); ;
+            panel.sureText.text = GetButtonText(type.ToString());
             panel.sureText.text = panel.sureText.text.Replace("￥", cost.ToString());
 
             panel.buttonArea.gameObject.SetActive(false);
@@ -65,7 +65,7 @@ public class PayUIConfigurator : SingletonBase<PayUIConfigurator>
             panel.closeObj.SetActive(true);
             panel.LiBaoHeiCloseObj.SetActive(false);
 
-            panel.areaSureText.text = GetButtonText(type.ToString()); ;
+            panel.areaSureText.text = GetButtonText(type.ToString());
             panel.areaSureText.text = panel.areaSureText.text.Replace("￥", cost.ToString());
             
         }
@@ -76,7 +76,7 @@ public class PayUIConfigurator : SingletonBase<PayUIConfigurator>
             panel.buttonArea.gameObject.SetActive(true);
             panel.buttonArea.sizeDelta = new Vector2(720,1800);
 
-            panel.areaSureText.text = GetButtonText(type.ToString()); ;
+            panel.areaSureText.text = GetButtonText(type.ToString());
             panel.areaSureText.text = panel.areaSureText.text.Replace("￥", cost.ToString());
 
             panel.closeObj.SetActive(false);
