@@ -24,7 +24,7 @@ public class PropNotEnoughGift : SingletonBase<PropNotEnoughGift> {
             case PayType.ThreeHundredTwentyFiveKey:
                 {
                     // The number picks the shop entry that ShopSecondSurePanel offers.
-                    ShopSecondSurePanel.Instance.InitData(4);
+                    ShopSecondSurePanel.Instance.InitData((int)PayType.ThreeHundredTwentyFiveKey);
                     ShopSecondSurePanel.Instance.PayCallbackSuccess = e;
                     UIManager.Instance.ShowPanel(PanelType.ShopSecondSurePanel);
                   
@@ -32,7 +32,7 @@ public class PropNotEnoughGift : SingletonBase<PropNotEnoughGift> {
                 break;
             case PayType.OneHundredSixtyCrystal:
                 {
-                    ShopSecondSurePanel.Instance.InitData(7);
+                    ShopSecondSurePanel.Instance.InitData((int)PayType.OneHundredSixtyCrystal);
                     ShopSecondSurePanel.Instance.PayCallbackSuccess = e;
                     UIManager.Instance.ShowPanel(PanelType.ShopSecondSurePanel);
                     // Only the crystal and limited gift cases send a shortage event, tagged with
