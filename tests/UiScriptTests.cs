@@ -10,9 +10,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job through the scene that the start builds, then the rules and branches they rest on.
+/// One test for each thing the scripts do, through the scene that the start builds, then the rules
+/// they rest on.
 /// </summary>
-public class JobTests
+public class UiScriptTests
 {
     static GameObject StartScene()
     {
